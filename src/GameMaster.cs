@@ -1,0 +1,344 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Runs one event at a time: needto 0 rolls a new event, needto 1 waits for an answer in odds (1
+/// accept, 2 deny).
+/// </summary>
+public class GameMaster : MonoBehaviour {
+
+	public Text Act1, Act2, Act3, Act4, Act5, Act6, Act7, Act8, Act9, Act10, Act11, Act12, Act13, Act14, Act15, Act16, Act17, Act18, Act19, Act20, Act21, Act22, Act23;
+	public Text powerText, wealthText, diplomacyText, happinessText;
+	public Button accept, deny;
+	int power = 50, wealth = 100, diplomacy = 50, happiness = 50, oscartonRelations = 50, theolonicaRelations = 50, arydonRelations = 20, orderOfNightRelations = 20;
+	int oscartonPower = 25, theolonicaPower = 70, arydonPower = 300, orderOfNightPower = 600;
+	/// <summary>
+	/// Starts at 1, so the first frame shows the event for eventTrigger 0 before any roll.
+	/// </summary>
+	int needto = 1;
+	bool oscartonWar, theolonicaWar, arydonWar, orderOfNightWar, aliveDaughter = true;
+	int eventTrigger, odds;
+	public Swipe ifSwiped;
+
+	// Use this for initialization
+	void Start () {
+		power = PlayerPrefs.GetInt ("Power");
+		wealth = PlayerPrefs.GetInt ("Money");
+		diplomacy = PlayerPrefs.GetInt ("Diplomacy");
+		happiness = PlayerPrefs.GetInt ("Happiness");
+
+		oscartonPower = PlayerPrefs.GetInt ("Oscarton");
+		theolonicaPower = PlayerPrefs.GetInt ("Theolonica");
+		arydonPower = PlayerPrefs.GetInt ("Arydon");
+		orderOfNightPower = PlayerPrefs.GetInt ("OrderOfNight");
+	}
+	
+	// Update is called once per frame
+	public void Update () {
+		if (needto == 0) {
+			// The upper bound is exclusive, so the roll is 1 to 349; values above 180 fall to the
+			// daughter event.
+			eventTrigger = Random.Range (1, 350);
+			needto = 1;
+		} 
+		// Not an else, so a fresh roll is handled in the same frame.
+		if (needto == 1) {
+			if (eventTrigger >= 1 && eventTrigger <= 15) {
+				// Below 50 power the event is skipped and a new one rolled next frame.
+				if (power >= 50) {
+					Act1.enabled = true;
+					if (odds == 1) {
+						wealth += 500;
+						diplomacy += 15;
+						Act1.enabled = false;
+						odds = 0;
+						oscartonRelations += 25;
+						needto = 0;
+						happiness += 15;
+					} else if (odds == 2) {
+						diplomacy -= 15;
+						Act1.enabled = false;
+						odds = 0;
+						needto = 0;
+					}
+				} else {
+					odds = 0;
+					needto = 0;
+				}
+			} else if (eventTrigger > 15 && eventTrigger <= 30) {
+				Act3.enabled = true;
+				if (odds == 1) {
+					wealth -= 75;
+					power += 25;
+					odds = 0;
+					needto = 0;
+					Act3.enabled = false;
+				} else if (odds == 2) {
+					power -= 35;
+					odds = 0;
+					needto = 0;
+					Act3.enabled = false;
+					happiness -=15;
+				}
+			} else if (eventTrigger > 30 && eventTrigger <= 45) {
+				Act4.enabled = true;
+				if (odds == 1) {
+					wealth -= 75;
+					diplomacy -= 10;
+					odds = 0;
+					needto = 0;
+					Act4.enabled = false;
+				} else if (odds == 2) {
+					if (power >= 75) {
+						power += 15;
+						wealth += 20;
+						odds = 0;
+						needto = 0;
+						Act4.enabled = false;
+						happiness -= 15;
+					} else {
+						power -= 25;
+						wealth -= 75;
+						diplomacy -= 25;
+						odds = 0;
+						needto = 0;
+						Act4.enabled = false;
+						happiness -= 25;
+					}
+				}
+			} else if (eventTrigger > 45 && eventTrigger <= 60) {
+				Act5.enabled = true;
+				if (odds == 1) {
+					wealth -= 25;
+					Act5.enabled = false;
+					odds = 0;
+					needto = 0;
+					happiness += 20;
+				} else if (odds == 2) {
+					power -= 15;
+					Act5.enabled = false;
+					odds = 0;
+					needto = 0;
+					happiness -= 20;
+				}
+			} else if (eventTrigger > 60 && eventTrigger <= 75) {
+				Act6.enabled = true;
+				if (odds == 1) {
+					power -= 20;
+					diplomacy += 15;
+					odds = 0;
+					needto = 0;
+					Act6.enabled = false;
+					happiness += 25;
+				} else if (odds == 2) {
+					power += 15;
+					diplomacy -= 15;
+					odds = 0;
+					needto = 0;
+					Act6.enabled = false;
+					happiness -= 30;
+				}
+			} else if (eventTrigger > 75 && eventTrigger <= 90) {
+				Act7.enabled = true;
+				if (odds == 1) {
+					power -= 15;
+					happiness += 25;
+					odds = 0;
+					needto = 0;
+					Act7.enabled = false;
+				} else if (odds == 2) {
+					happiness -= 20;
+					odds = 0;
+					needto = 0;
+					Act7.enabled = false;	
+				}
+			} else if (eventTrigger > 90 && eventTrigger <= 105) {
+				Act8.enabled = true;
+				if (odds == 1) {
+					power += 15;
+					happiness -= 10;
+					odds = 0;
+					Act8.enabled = false;
+					// odds was just reset to 0, so neither branch below runs in this frame and
+					// needto stays 1.
+					Act13.enabled = true;
+					if(odds == 1) {
+						Act13.enabled = false;
+						power += 5;
+						happiness -= 15;
+						needto = 0;
+						odds = 0;
+					} else if(odds == 2) {
+						Act13.enabled = false;
+						power -= 15;
+						diplomacy -= 15;
+						needto = 0;
+						odds = 0;
+					}
+				} else if (odds == 2) {
+					power -= 30;
+					happiness += 5;
+					odds = 0;
+					needto = 0;
+					Act8.enabled = false;
+				}
+			} else if (eventTrigger > 105 && eventTrigger <= 120) {
+				Act9.enabled = true;
+				if (odds == 1) {
+					wealth += 300;
+					power -= 15;
+					diplomacy += 25;
+					happiness -= 10;
+					Act9.enabled = false;
+					theolonicaRelations += 15;
+					odds = 0;
+					needto = 0;
+				} else if (odds == 2) {
+					diplomacy -= 10;
+					happiness += 5;
+					Act9.enabled = false;
+					theolonicaRelations -= 15;
+					odds = 0;
+					needto = 0;
+				}
+			} else if (eventTrigger > 120 && eventTrigger <= 135) {
+				Act10.enabled = true;
+				if (odds == 1) {
+					wealth += 500;
+					diplomacy += 20;
+					power += 15;
+					Act10.enabled = false;
+					odds = 0;
+					needto = 0;
+				} else if (odds == 2) {
+					wealth += 500;
+					diplomacy += 20;
+					power += 15;
+					Act10.enabled = false;
+					odds = 0;
+					needto = 0;
+				}
+			} else if (eventTrigger > 135 && eventTrigger <= 150) {
+				Act11.enabled = true;
+				if (odds == 1) {
+					power += 25;
+					happiness -= 10;
+					wealth += 15;
+					diplomacy +=5;
+					Act11.enabled = false;
+					odds = 0;
+					needto = 0;
+				} else if (odds == 2) {
+					happiness += 5;
+					power -= 5;
+					Act11.enabled = false;
+					needto = 0;
+					odds = 0;
+				}
+			} else if (eventTrigger > 150 && eventTrigger <= 165) {
+				Act12.enabled = true;
+				if (odds == 1) {
+					wealth -= 250;
+					power += 35;
+					needto = 0;
+					odds = 0;
+					Act12.enabled = false;
+				} else if (odds == 2) {
+					needto = 0;
+					odds = 0;
+					Act12.enabled = false;
+				}
+			} else if (eventTrigger > 165 && eventTrigger <= 180) {
+				// If the condition fails, needto stays 1 and nothing resets it.
+				if(arydonRelations <= 30 && power <= 40){
+					Act14.enabled = true;
+					if(odds == 1) {
+						wealth -= 100;
+						needto = 0;
+						odds = 0;
+						Act14.enabled = false;
+					} else if(odds == 2) {
+						needto = 0;
+						odds = 0;
+						Act14.enabled = false;
+						// odds is 0 here, so the inner branches cannot run in this pass.
+						Act15.enabled = true;
+						if(odds == 1) {
+							power -= 25;
+							wealth -= 100;
+							diplomacy -= 15;
+							needto = 0;
+							odds = 0;
+							arydonWar = true;
+						} else if (odds == 2) {
+							power -= 25;
+							wealth -= 100;
+							diplomacy -= 15;
+							needto = 0;
+							odds = 0;
+							arydonWar = true;
+						}
+					}
+				}
+			} else if (aliveDaughter == true) {
+				Act2.enabled = true;
+				if (odds == 1) {
+					wealth -= 50;
+					power += 15;
+					odds = 0;
+					needto = 0;
+					Act2.enabled = false;
+				} else if (odds == 2) {
+					power -= 15;
+					odds = 0;
+					needto = 0;
+					Act2.enabled = false;
+				}
+				// Cleared on the first frame shown, so if no answer came in that frame, later
+				// frames take the else branch and hide the prompt.
+				aliveDaughter = false;
+			} else {
+				Act2.enabled = false;
+				needto = 0;
+				odds = 0;
+			}
+		}
+
+		// Thresholds are inclusive, e.g. wealth of exactly -15 ends the game.
+		if (wealth <= -15 || power <= -20 || happiness <= -25) {
+			// Reset before the last save below, so the stats screen and next game start from these
+			// values.
+			power = 50;
+			wealth = 100;
+			diplomacy = 50;
+			happiness = 50;
+			SceneManager.LoadScene ("GameOver");
+		}
+
+		powerText.text = (power).ToString ();
+		wealthText.text = "$" + (wealth).ToString ();
+		diplomacyText.text = (diplomacy).ToString () + "%";
+		happinessText.text = (happiness).ToString () + "%";
+
+		// Saved every frame so other scenes can read the latest values.
+		PlayerPrefs.SetInt ("Money", wealth);
+		PlayerPrefs.SetInt ("Power", power);
+		PlayerPrefs.SetInt ("Diplomacy", diplomacy);
+		PlayerPrefs.SetInt ("Happiness", happiness);
+		PlayerPrefs.SetInt ("Oscarton", oscartonPower);
+		PlayerPrefs.SetInt ("Theolonica", theolonicaPower);
+		PlayerPrefs.SetInt ("Arydon", arydonPower);
+		PlayerPrefs.SetInt ("OrderOfNight", orderOfNightPower);
+	}
+
+	/// <summary>
+	/// Read by Update on a later frame; a second click before then has no extra effect.
+	/// </summary>
+	public void Accepted () {
+		odds = 1;
+	}
+	public void Denied () {
+		odds = 2;
+	}
+}
