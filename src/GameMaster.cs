@@ -23,15 +23,15 @@ public class GameMaster : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		power = PlayerPrefs.GetInt ("Power");
-		wealth = PlayerPrefs.GetInt ("Money");
-		diplomacy = PlayerPrefs.GetInt ("Diplomacy");
-		happiness = PlayerPrefs.GetInt ("Happiness");
+		power = PlayerPrefs.GetInt ("Power", power);
+		wealth = PlayerPrefs.GetInt ("Money", wealth);
+		diplomacy = PlayerPrefs.GetInt ("Diplomacy", diplomacy);
+		happiness = PlayerPrefs.GetInt ("Happiness", happiness);
 
-		oscartonPower = PlayerPrefs.GetInt ("Oscarton");
-		theolonicaPower = PlayerPrefs.GetInt ("Theolonica");
-		arydonPower = PlayerPrefs.GetInt ("Arydon");
-		orderOfNightPower = PlayerPrefs.GetInt ("OrderOfNight");
+		oscartonPower = PlayerPrefs.GetInt ("Oscarton", oscartonPower);
+		theolonicaPower = PlayerPrefs.GetInt ("Theolonica", theolonicaPower);
+		arydonPower = PlayerPrefs.GetInt ("Arydon", arydonPower);
+		orderOfNightPower = PlayerPrefs.GetInt ("OrderOfNight", orderOfNightPower);
 	}
 	
 	// Update is called once per frame
@@ -154,15 +154,9 @@ public class GameMaster : MonoBehaviour {
 					Act7.enabled = false;	
 				}
 			} else if (eventTrigger > 90 && eventTrigger <= 105) {
-				Act8.enabled = true;
-				if (odds == 1) {
-					power += 15;
-					happiness -= 10;
-					odds = 0;
-					Act8.enabled = false;
-					// odds was just reset to 0, so neither branch below runs in this frame and
-					// needto stays 1.
-					Act13.enabled = true;
+				// After Act8's accept, its follow-up Act13 takes the next answer.
+				Act8.enabled = !Act13.enabled;
+				if (Act13.enabled) {
 					if(odds == 1) {
 						Act13.enabled = false;
 						power += 5;
@@ -176,6 +170,12 @@ public class GameMaster : MonoBehaviour {
 						needto = 0;
 						odds = 0;
 					}
+				} else if (odds == 1) {
+					power += 15;
+					happiness -= 10;
+					odds = 0;
+					Act8.enabled = false;
+					Act13.enabled = true;
 				} else if (odds == 2) {
 					power -= 30;
 					happiness += 5;
@@ -250,20 +250,11 @@ public class GameMaster : MonoBehaviour {
 					Act12.enabled = false;
 				}
 			} else if (eventTrigger > 165 && eventTrigger <= 180) {
-				// If the condition fails, needto stays 1 and nothing resets it.
+				// Outside this condition the event is skipped and a new one rolled next frame.
 				if(arydonRelations <= 30 && power <= 40){
-					Act14.enabled = true;
-					if(odds == 1) {
-						wealth -= 100;
-						needto = 0;
-						odds = 0;
-						Act14.enabled = false;
-					} else if(odds == 2) {
-						needto = 0;
-						odds = 0;
-						Act14.enabled = false;
-						// odds is 0 here, so the inner branches cannot run in this pass.
-						Act15.enabled = true;
+					// After Act14's deny, its follow-up Act15 takes the next answer.
+					Act14.enabled = !Act15.enabled;
+					if(Act15.enabled) {
 						if(odds == 1) {
 							power -= 25;
 							wealth -= 100;
@@ -271,6 +262,7 @@ public class GameMaster : MonoBehaviour {
 							needto = 0;
 							odds = 0;
 							arydonWar = true;
+							Act15.enabled = false;
 						} else if (odds == 2) {
 							power -= 25;
 							wealth -= 100;
@@ -278,8 +270,21 @@ public class GameMaster : MonoBehaviour {
 							needto = 0;
 							odds = 0;
 							arydonWar = true;
+							Act15.enabled = false;
 						}
+					} else if(odds == 1) {
+						wealth -= 100;
+						needto = 0;
+						odds = 0;
+						Act14.enabled = false;
+					} else if(odds == 2) {
+						odds = 0;
+						Act14.enabled = false;
+						Act15.enabled = true;
 					}
+				} else {
+					odds = 0;
+					needto = 0;
 				}
 			} else if (aliveDaughter == true) {
 				Act2.enabled = true;
@@ -289,15 +294,14 @@ public class GameMaster : MonoBehaviour {
 					odds = 0;
 					needto = 0;
 					Act2.enabled = false;
+					aliveDaughter = false;
 				} else if (odds == 2) {
 					power -= 15;
 					odds = 0;
 					needto = 0;
 					Act2.enabled = false;
+					aliveDaughter = false;
 				}
-				// Cleared on the first frame shown, so if no answer came in that frame, later
-				// frames take the else branch and hide the prompt.
-				aliveDaughter = false;
 			} else {
 				Act2.enabled = false;
 				needto = 0;
