@@ -50,6 +50,13 @@ static class Program {
 		}
 	}
 
+	/// <summary>
+	/// Calls Start or Update where the object has one, as the engine does.
+	/// </summary>
+	static void Call (MonoBehaviour behaviour, string method) {
+		behaviour.GetType ().GetMethod (method, Members)?.Invoke (behaviour, null);
+	}
+
 	static T Find<T> () where T : MonoBehaviour {
 		return objects.OfType<T> ().FirstOrDefault ();
 	}
@@ -77,7 +84,7 @@ static class Program {
 			}
 		}
 		foreach (MonoBehaviour behaviour in objects)
-			behaviour.GetType ().GetMethod ("Start", Members)?.Invoke (behaviour, null);
+			Call (behaviour, "Start");
 		return true;
 	}
 
@@ -88,7 +95,7 @@ static class Program {
 	static void Frames () {
 		for (int frame = 0; frame < 300; frame++) {
 			foreach (MonoBehaviour behaviour in objects)
-				behaviour.GetType ().GetMethod ("Update", Members)?.Invoke (behaviour, null);
+				Call (behaviour, "Update");
 			string asked = SceneManager.sceneToLoad;
 			SceneManager.sceneToLoad = null;
 			if (asked != null) {
