@@ -13,7 +13,7 @@ public class EventTests {
 
 	static void Roll (GameMaster master, int roll) {
 		Scene.Set (master, "eventTrigger", roll);
-		Scene.Set (master, "needto", 1);
+		Scene.Set (master, "answerNeeded", 1);
 	}
 
 	static bool AnyEventShown (GameMaster master) {
