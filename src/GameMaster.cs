@@ -286,7 +286,7 @@ public class GameMaster : MonoBehaviour {
 					answer = 0;
 					answerNeeded = 0;
 				}
-			} else if (aliveDaughter == true) {
+			} else if (aliveDaughter) {
 				Act2.enabled = true;
 				if (answer == 1) {
 					wealth -= 50;
@@ -320,10 +320,10 @@ public class GameMaster : MonoBehaviour {
 			SceneManager.LoadScene ("GameOver");
 		}
 
-		powerText.text = (power).ToString ();
-		wealthText.text = "$" + (wealth).ToString ();
-		diplomacyText.text = (diplomacy).ToString () + "%";
-		happinessText.text = (happiness).ToString () + "%";
+		powerText.text = power.ToString ();
+		wealthText.text = "$" + wealth.ToString ();
+		diplomacyText.text = diplomacy.ToString () + "%";
+		happinessText.text = happiness.ToString () + "%";
 
 		// Saved every frame so other scenes can read the latest values.
 		PlayerPrefs.SetInt ("Money", wealth);

@@ -16,12 +16,12 @@ public class Statistics : MonoBehaviour {
 		diplomacy = PlayerPrefs.GetInt ("Diplomacy");
 		happiness = PlayerPrefs.GetInt ("Happiness");
 
-		powerText.text = (power).ToString ();
+		powerText.text = power.ToString ();
 		// Same format as the in-game display, dollar sign before wealth and percent after
 		// diplomacy and happiness.
-		wealthText.text = "$" + (wealth).ToString ();
-		diplomacyText.text = (diplomacy).ToString () + "%";
-		happinessText.text = (happiness).ToString () + "%";
+		wealthText.text = "$" + wealth.ToString ();
+		diplomacyText.text = diplomacy.ToString () + "%";
+		happinessText.text = happiness.ToString () + "%";
 
 	}
 	
