@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class JobTests {
+public class GameTests {
 	static readonly string[] Keys = { "Money", "Power", "Diplomacy", "Happiness", "Oscarton", "Theolonica", "Arydon", "OrderOfNight" };
 
 	[Fact]
